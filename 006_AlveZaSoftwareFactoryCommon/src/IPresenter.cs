@@ -1,0 +1,10 @@
+namespace AlveZa.SoftwareFactory.Common {
+    using AlveZa.ObjectModel.Providers.ExceptionHandling;
+
+    /// <summary>
+    /// Presenters expose ReleaseView so a view can be detached from them.
+    /// </summary>
+    public interface IPresenter {
+		void ReleaseView();
+    }
+}

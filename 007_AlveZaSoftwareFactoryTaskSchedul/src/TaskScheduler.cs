@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+
+using AlveZa.SoftwareFactory.Metadata;
+using AlveZa.Instrumentation.Logging;
+using AlveZa.SoftwareFactory.TaskScheduling.Configuration;
+
+namespace AlveZa.SoftwareFactory.TaskScheduling
+{
+    public class TaskScheduler
+    {
+        private static readonly Dictionary<string, AbstractTask> _tasks = new Dictionary<string, AbstractTask>();
+
+        public void RegisterTasks()
+        {
+            // Only configuration errors are caught and logged; a bad type name or a duplicate task
+            // name still propagates.
+            try
+            {
+                var SchedulerConfiguration = SchedulerConfigManager.Scheduler;
+
+                foreach (ScheduledTaskConfigElement ScheduledTaskConfiguration in SchedulerConfiguration.ScheduledTasks)
+                {
+                    var Task = TaskFactory.CreateTask(ScheduledTaskConfiguration.Name, ScheduledTaskConfiguration.Type, ScheduledTaskConfiguration.Interval);
+
+                    RegisterTask(Task);
+                    Logger.Info(string.Format(Constants.Logging.RegisteredScheduledTaskMessageFormat, Task.Name));
+                }
+            }
+            catch (ConfigurationException)
+            {
+                Logger.Warning(Constants.Logging.ScheduledTaskConfigurationExceptionMessage);
+            }
+        }
+
+        private static void StartTask(AbstractTask task)
+        {
+            if (!task.IsRunning)
+            {
+                task.Start();
+            }
+        }
+
+        private static void StopTask(AbstractTask task)
+        { 
+            task.Stop();
+        }
+
+        private static void RegisterTask(AbstractTask task)
+        {
+            // Add throws on a duplicate name, and the dictionary is static, so calling
+            // RegisterTasks twice fails on the first task.
+            _tasks.Add(task.Name, task);
+            // Registering also starts the task, but the first Start on a new task is consumed
+            // without running it.
+            StartTask(task);
+        }
+    }
+}

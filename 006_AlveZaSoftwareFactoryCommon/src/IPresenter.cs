@@ -7,4 +7,10 @@ namespace AlveZa.SoftwareFactory.Common {
     public interface IPresenter {
 		void ReleaseView();
     }
+
+    /// <summary>
+    /// A presenter of one view type.
+    /// </summary>
+    public interface IPresenter<TView> where TView : class, IView {
+    }
 }

@@ -1,0 +1,7 @@
+namespace AlveZa.ObjectModel.Contracts
+{
+    /// <summary>Marks a business logic manager of a domain model.</summary>
+    public interface IBusinessLogicManager
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using AlveZa.SoftwareFactory.WebForms;
+
+namespace AlveZa.Example
+{
+    public class Global : AlveZaHttpApplication
+    {
+    }
+}

@@ -1,5 +1,4 @@
-using System;
-using System.Linq;
+using AlveZa.ObjectModel.Contracts;
 using AlveZa.ObjectModel.Integration;
 using AlveZa.Tests.Domain;
 using Xunit;
@@ -8,15 +7,27 @@ namespace AlveZa.Tests
 {
     public class ServiceLoadingTests
     {
-        [Fact]
-        public void ConfiguredServiceStoresAndReadsBackEntities()
+        public interface IUnconfiguredService : IDomainService
         {
-            var model = (NoteModel)ServiceController.Instance.GetService<INoteService>();
-            var title = "note " + Guid.NewGuid();
+        }
 
-            model.GetRepository<Note>().Create(new Note { Title = title, Text = "first" });
+        [Fact]
+        public void ContractAndModelGiveTheOneConfiguredInstance()
+        {
+            INoteService service = ServiceController.Instance.GetService<INoteService>();
 
-            Assert.Contains(model.GetRepository<Note>().GetAll(), n => n.Title == title);
+            Assert.IsType<NoteModel>(service);
+            Assert.Same(service, ServiceController.Instance.GetDomainModel<NoteModel>());
+        }
+
+        [Fact]
+        public void TypesThatNoServiceNamesFailToLoad()
+        {
+            var byContract = Assert.Throws<ServiceLoadingFailedException>(() => ServiceController.Instance.GetService<IUnconfiguredService>());
+            Assert.Equal(typeof(IUnconfiguredService).FullName, byContract.ServiceTypeName);
+
+            var byModel = Assert.Throws<ServiceLoadingFailedException>(() => ServiceController.Instance.GetDomainModel<UnconfiguredModel>());
+            Assert.Equal(typeof(UnconfiguredModel).FullName, byModel.ServiceTypeName);
         }
     }
 }

@@ -22,4 +22,12 @@ namespace AlveZa.Tests.Domain
             RegisterRepository(new NoteRepository(this));
         }
     }
+
+    /// <summary>A model whose service has no NHibernate configuration.</summary>
+    public class UnconfiguredModel : AbstractDomainModel
+    {
+        public UnconfiguredModel() : base("Unconfigured")
+        {
+        }
+    }
 }

@@ -25,11 +25,11 @@ if ! pg_isready -q -h localhost; then
 fi
 
 # The role and the database that tests/ and example/ connect to.
-psql_admin() { su postgres -c "psql -v ON_ERROR_STOP=1 -qtA $*"; }
-if [ "$(psql_admin "-c \"SELECT 1 FROM pg_roles WHERE rolname = 'alveza'\"")" != 1 ]; then
-  psql_admin "-c \"CREATE ROLE alveza LOGIN PASSWORD 'alveza'\""
+as_postgres() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -qtA -c "$1"; }
+if [ "$(as_postgres "SELECT 1 FROM pg_roles WHERE rolname = 'alveza'")" != 1 ]; then
+  as_postgres "CREATE ROLE alveza LOGIN PASSWORD 'alveza'"
 fi
-if [ "$(psql_admin "-c \"SELECT 1 FROM pg_database WHERE datname = 'alveza'\"")" != 1 ]; then
-  psql_admin "-c \"CREATE DATABASE alveza OWNER alveza\""
+if [ "$(as_postgres "SELECT 1 FROM pg_database WHERE datname = 'alveza'")" != 1 ]; then
+  as_postgres "CREATE DATABASE alveza OWNER alveza"
 fi
 echo "setup: mono $(mono --version | head -n 1 | awk '{print $5}'), PostgreSQL on localhost with database alveza"

@@ -39,6 +39,23 @@ namespace AlveZa.Tests
         }
 
         [PresenterBinding(typeof(CountingPresenter))]
+        public class CountingSiteMap : AlveZaSiteMap, ICountingView
+        {
+            public WebFormsPresenter<ICountingView> Presenter { get; set; }
+            public int Loads { get; set; }
+
+            public void BuildNodes()
+            {
+                OnLoad();
+            }
+
+            public override SiteMapNode FindSiteMapNode(string rawUrl) { return null; }
+            public override SiteMapNodeCollection GetChildNodes(SiteMapNode node) { return new SiteMapNodeCollection(); }
+            public override SiteMapNode GetParentNode(SiteMapNode node) { return null; }
+            protected override SiteMapNode GetRootNodeCore() { return null; }
+        }
+
+        [PresenterBinding(typeof(CountingPresenter))]
         public class CountingPage : AlveZaPage, ICountingView
         {
             public WebFormsPresenter<ICountingView> Presenter { get; set; }
@@ -64,6 +81,11 @@ namespace AlveZa.Tests
                 module.Init(application);
                 Assert.Equal(1, module.Loads);
                 Assert.Same(application, module.ApplicationInstance);
+
+                var siteMap = new CountingSiteMap();
+                siteMap.Initialize("counting", new System.Collections.Specialized.NameValueCollection());
+                siteMap.BuildNodes();
+                Assert.Equal(1, siteMap.Loads);
             });
         }
 

@@ -20,13 +20,20 @@ namespace AlveZa.SoftwareFactory.WebForms
 		#region IView implementation
 
         /// <summary>
-        /// Nothing in this class raises Load; a derived provider must invoke it itself.
+        /// Nothing in this class raises Load; a derived provider calls OnLoad where it builds its nodes.
         /// </summary>
         private EventHandler _load;
         public event EventHandler Load
         {
             add { _load += value; }
             remove { _load -= value; }
+        }
+
+        protected void OnLoad()
+        {
+            // Does nothing when no presenter subscribed during binding.
+            if (_load != null)
+                _load(this, EventArgs.Empty);
         }
 
         #endregion

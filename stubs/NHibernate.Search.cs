@@ -1,7 +1,8 @@
 // Stand-in for NHibernate.Search, which no registry serves for NHibernate 5. It holds only what
 // the project calls. A query is searched for real through the session it is given: every
 // whitespace-separated word must occur, ignoring case, in at least one of the entity's mapped
-// string properties, matched by the database through an NHibernate criteria query.
+// string properties, matched by the database through an NHibernate criteria query. As in the
+// package, a full-text session wraps the session it is given and disposing it disposes that session.
 using System;
 using System.Collections.Generic;
 using NHibernate.Criterion;
@@ -63,11 +64,9 @@ namespace NHibernate.Search
             return new FullTextQuery(criteria);
         }
 
-        /// <summary>
-        /// The session belongs to whoever handed it in, so it stays open.
-        /// </summary>
         public void Dispose()
         {
+            _session.Dispose();
         }
     }
 

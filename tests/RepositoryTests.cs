@@ -30,6 +30,9 @@ namespace AlveZa.Tests
             Notes.Delete(note);
             Assert.DoesNotContain(Notes.GetAll(), n => n.Title == title);
             Assert.Empty(Notes.Collection.Where(n => n.Title == title).ToList());
+
+            Exception invalid = new DataObjectValidationException<Note>(note, "title taken");
+            Assert.Equal("title taken", invalid.Message);
         }
 
         [Fact]

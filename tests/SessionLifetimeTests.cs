@@ -83,7 +83,16 @@ namespace AlveZa.Tests
                 Assert.Equal(new[] { "flushed" }, Model.GetRepository<Note>().Collection.Where(n => n.Title == title).Select(n => n.Text).ToList());
 
                 HttpContext.Current = NewRequest();
-                Assert.NotSame(uncommitted, provider.GetSession(factory, typeof(NoteModel)));
+                ISession failing = provider.GetSession(factory, typeof(NoteModel));
+                ISession remaining = provider.GetSession(factory, typeof(UnconfiguredModel));
+                Assert.NotSame(uncommitted, failing);
+                var altered = new Note { Title = title, Text = "altered" };
+                failing.Save(altered);
+                altered.Id++;
+
+                Assert.ThrowsAny<HibernateException>(() => new RequestApplication().EndRequest());
+                Assert.False(failing.IsOpen);
+                Assert.False(remaining.IsOpen);
             });
         }
     }

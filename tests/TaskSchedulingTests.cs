@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using AlveZa.SoftwareFactory.Metadata;
 using AlveZa.SoftwareFactory.TaskScheduling;
 using Xunit;
 
@@ -29,6 +30,15 @@ namespace AlveZa.Tests
 
             Assert.False(SignallingTask.Executed.WaitOne(TimeSpan.FromSeconds(50)));
             Assert.True(SignallingTask.Executed.WaitOne(TimeSpan.FromSeconds(30)));
+        }
+
+        [Fact]
+        public void MalformedOrAbsentSchedulerSectionIsLoggedNotThrown()
+        {
+            Action register = () => Assert.Contains(Constants.Logging.ScheduledTaskConfigurationExceptionMessage, TraceLog.Of(() => new TaskScheduler().RegisterTasks()));
+
+            TestDomain.Run(register, "interval=\"1\"", "interval=\"1\" every=\"minute\"");
+            TestDomain.Run(register, "scheduler", "timetable");
         }
     }
 }

@@ -38,6 +38,10 @@ namespace AlveZa.Tests
             public int Loads { get; set; }
         }
 
+        public class UnboundModule : AlveZaHttpModule
+        {
+        }
+
         [PresenterBinding(typeof(CountingPresenter))]
         public class CountingSiteMap : AlveZaSiteMap, ICountingView
         {
@@ -81,6 +85,7 @@ namespace AlveZa.Tests
                 module.Init(application);
                 Assert.Equal(1, module.Loads);
                 Assert.Same(application, module.ApplicationInstance);
+                new UnboundModule().Init(application);
 
                 var siteMap = new CountingSiteMap();
                 siteMap.Initialize("counting", new System.Collections.Specialized.NameValueCollection());

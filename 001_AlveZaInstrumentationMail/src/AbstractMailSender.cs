@@ -17,12 +17,18 @@ namespace AlveZa.Instrumentation.Mail
 
       try
       {
-          SmtpClient client = new SmtpClient(MailConfigurationManager.SmtpServer);
-          client.Send(msg);
+          using (SmtpClient client = new SmtpClient(MailConfigurationManager.SmtpServer))
+          {
+              client.Send(msg);
+          }
       }
       catch (SmtpException ex)
       {
           Logger.Error("Cannot send email message.", ex);
+      }
+      finally
+      {
+          msg.Dispose();
       }
     }
 

@@ -38,11 +38,11 @@ namespace AlveZa.ObjectModel.DataAccess
         /// <param name="dataObject"> Object that is not valid</param>
         /// <param name="customMessage"> Message that is thrown with the exception.</param>
         public DataObjectValidationException(T dataObject, string customMessage)
+            : base(customMessage)
         {
 
             DataObject = dataObject;
-            // Only the hiding property holds the custom text; Exception.Message keeps its default
-            // because nothing is passed to the base constructor.
+            // The custom text is passed to the base constructor too, so Exception.Message holds it.
             Message = customMessage;
         }
 

@@ -111,12 +111,10 @@ namespace AlveZa.ObjectModel.DataAccess
         public IFullTextQuery CreateSearchQuery(string query)
         {
             IFullTextQuery result;
-            // The returned query is created from a full-text session that is disposed before it is
-            // returned, so running it depends on that query still working after the dispose.
-            using (IFullTextSession fullTextSession = NHibernate.Search.Search.CreateFullTextSession(Session))
-            {
-                result = fullTextSession.CreateFullTextQuery<TDataObject>(query);
-            }
+            // The full-text session is not disposed: disposing it would close the shared session
+            // that the returned query runs on.
+            IFullTextSession fullTextSession = NHibernate.Search.Search.CreateFullTextSession(Session);
+            result = fullTextSession.CreateFullTextQuery<TDataObject>(query);
             return result;
         }
 
@@ -127,11 +125,11 @@ namespace AlveZa.ObjectModel.DataAccess
         /// <returns>The result of the search query</returns>
         public IList<TDataObject> Search(string query)
         {
-            using (IFullTextSession fullTextSession = NHibernate.Search.Search.CreateFullTextSession(Session))
+            IFullTextSession fullTextSession = NHibernate.Search.Search.CreateFullTextSession(Session);
             using (NHibernate.ITransaction transaction = fullTextSession.BeginTransaction())
             {
                 // List runs the query inside the transaction so the results are fetched before the
-                // commit and before both usings dispose the session.
+                // commit; the full-text session is left undisposed, as it wraps the shared session.
                 IList<TDataObject> result = fullTextSession.CreateFullTextQuery<TDataObject>(query).List<TDataObject>();
                 transaction.Commit();
                 return result;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -20,8 +21,9 @@ namespace AlveZa.ObjectModel.Integration
         #region Singleton
         private static readonly ServiceController _instance = new ServiceController();
 
-        private readonly Dictionary<Type, IDomainModel> _domainModels = new Dictionary<Type, IDomainModel>();
-        private readonly Dictionary<Type, IDomainService> _services = new Dictionary<Type, IDomainService>();
+        // Read without the lock, so the caches are concurrent; they are still written under it.
+        private readonly IDictionary<Type, IDomainModel> _domainModels = new ConcurrentDictionary<Type, IDomainModel>();
+        private readonly IDictionary<Type, IDomainService> _services = new ConcurrentDictionary<Type, IDomainService>();
         private readonly IList<ServiceDescriptor> _serviceDescriptors = new List<ServiceDescriptor>();
         private readonly object _serviceInitSync = new object();
 
@@ -106,8 +108,8 @@ namespace AlveZa.ObjectModel.Integration
 
         #region Private methods
         /// <summary>
-        /// Descriptors are kept in configuration order, which decides which entry wins a prefix
-        /// match.
+        /// Descriptors are kept in configuration order, which decides which entry wins when two
+        /// name the same type.
         /// </summary>
         private void InitializeServiceDescriptors(ServiceConfigElementCollection serviceConfigElementCollection)
         {
@@ -125,9 +127,9 @@ namespace AlveZa.ObjectModel.Integration
         private void InitializeService(Type contract)
         {
             string contractTypeName = contract.FullName;
-            // Prefix match on the full name, so the first descriptor whose contract starts with
-            // the requested name wins, including a longer name sharing that prefix.
-            var descriptor = _serviceDescriptors.Where(sd => sd.Contract.StartsWith(contractTypeName)).FirstOrDefault();
+            // The configured names are assembly-qualified, so the full name must end at the comma;
+            // a longer name sharing that prefix does not match.
+            var descriptor = _serviceDescriptors.Where(sd => sd.Contract.StartsWith(contractTypeName + ",")).FirstOrDefault();
             if (descriptor != null)
                 InitializeService(descriptor);
         }
@@ -135,7 +137,7 @@ namespace AlveZa.ObjectModel.Integration
         {
             string typeName = type.FullName;
             var descriptor =
-                    _serviceDescriptors.Where(sd => sd.Type.StartsWith(typeName)).FirstOrDefault();
+                    _serviceDescriptors.Where(sd => sd.Type.StartsWith(typeName + ",")).FirstOrDefault();
 
             if (descriptor != null)
                 InitializeService(descriptor);

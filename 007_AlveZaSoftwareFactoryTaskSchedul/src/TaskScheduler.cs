@@ -14,11 +14,16 @@ namespace AlveZa.SoftwareFactory.TaskScheduling
 
         public void RegisterTasks()
         {
-            // Only configuration errors are caught and logged; a bad type name or a duplicate task
-            // name still propagates.
+            // Only configuration errors and an absent section are logged; a bad type name or a
+            // duplicate task name still propagates.
             try
             {
                 var SchedulerConfiguration = SchedulerConfigManager.Scheduler;
+                if (SchedulerConfiguration == null)
+                {
+                    Logger.Warning(Constants.Logging.ScheduledTaskConfigurationExceptionMessage);
+                    return;
+                }
 
                 foreach (ScheduledTaskConfigElement ScheduledTaskConfiguration in SchedulerConfiguration.ScheduledTasks)
                 {
@@ -28,7 +33,8 @@ namespace AlveZa.SoftwareFactory.TaskScheduling
                     Logger.Info(string.Format(Constants.Logging.RegisteredScheduledTaskMessageFormat, Task.Name));
                 }
             }
-            catch (ConfigurationException)
+            // The manager reads the section in its type initializer, which wraps a malformed section's error.
+            catch (Exception exception) when (exception is ConfigurationException || exception.InnerException is ConfigurationException)
             {
                 Logger.Warning(Constants.Logging.ScheduledTaskConfigurationExceptionMessage);
             }

@@ -92,19 +92,30 @@ namespace AlveZa.SoftwareFactory.WebForms
 			if (HttpContext.Current.Items.Contains(sessionKey))
 			{
 				var sessions = (System.Collections.Generic.Dictionary<Type, ISession>)HttpContext.Current.Items[sessionKey];
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo failure = null;
 				foreach (var type in sessions.Keys)
 				{
 					ISession session = sessions[type];
 					if (session == null) continue;
 					// An active transaction means work was left uncommitted, so it is rolled back
 					// instead of flushed.
-					if (session.Transaction != null && session.Transaction.IsActive)
-						session.Transaction.Rollback();
-					else
-						session.Flush();
-					// Every stored session is closed, whichever branch ran above.
+					try
+					{
+						if (session.Transaction != null && session.Transaction.IsActive)
+							session.Transaction.Rollback();
+						else
+							session.Flush();
+					}
+					catch (Exception exception)
+					{
+						failure = failure ?? System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exception);
+					}
+					// Every stored session is closed, whichever branch ran above and even if it failed;
+					// the first failure is raised once all are closed.
 					session.Close();
 				}
+				if (failure != null)
+					failure.Throw();
 			}
 		}
 	}

@@ -21,8 +21,9 @@ namespace AlveZa.SoftwareFactory.WebForms
 		public void Init(HttpApplication context)
 		{
 			this.ApplicationInstance = context;
-			// Throws NullReferenceException if no presenter subscribed to Load during binding.
-			_load(this, EventArgs.Empty);
+			// Raised only when a presenter subscribed to Load during binding.
+			if (_load != null)
+				_load(this, EventArgs.Empty);
 		}
 
 		public void Dispose()

@@ -26,7 +26,7 @@ namespace AlveZa.ObjectModel.Configuration
         {
             string selectedProviderName = ObjectModelConfigManager.ExceptionHandlingConfig.SelectedProvider;
 
-            foreach (ExceptionHandlingProviderConfigElement provider in ObjectModelConfigManager.ExceptionHandlingConfig.SessionLifetimeProviders)
+            foreach (ExceptionHandlingProviderConfigElement provider in ObjectModelConfigManager.ExceptionHandlingConfig.ExceptionHandlingProviders)
             {
                 if (provider.Name == selectedProviderName)
                 {

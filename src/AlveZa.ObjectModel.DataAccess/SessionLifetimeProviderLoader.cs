@@ -1,7 +1,7 @@
 using System;
-using System.Configuration;
 using AlveZa.Instrumentation.Logging;
 using AlveZa.ObjectModel.Configuration;
+using AlveZa.ObjectModel.Configuration.SessionLifetime;
 using AlveZa.ObjectModel.Providers.Session;
 
 namespace AlveZa.ObjectModel.DataAccess
@@ -36,11 +36,11 @@ namespace AlveZa.ObjectModel.DataAccess
 
             // The first element whose Name equals the selected provider wins, and the comparison
             // is case-sensitive.
-            foreach (ConfigurationElement configurationError in ObjectModelConfigManager.SessionLifeTimeConfig.SessionLifetimeProviders)
+            foreach (SessionLifetimeProviderConfigElement provider in ObjectModelConfigManager.SessionLifeTimeConfig.SessionLifetimeProviders)
             {
-                if (((Configuration.SessionLifetime.SessionLifetimeProviderConfigElement)configurationError).Name.Equals(configuredSessionLifetimeProvider))
+                if (provider.Name.Equals(configuredSessionLifetimeProvider))
                 {
-                    return ((Configuration.SessionLifetime.SessionLifetimeProviderConfigElement)configurationError).Type;
+                    return provider.Type;
                 }
             }
             // This is reached when no element matches, including when the provider list is empty.

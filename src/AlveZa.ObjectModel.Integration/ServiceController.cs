@@ -115,11 +115,11 @@ namespace AlveZa.ObjectModel.Integration
         {
             lock (_serviceDescriptors)
             {
-                foreach (ServiceConfigElement scd in serviceConfigElementCollection)
+                foreach (ServiceConfigElement serviceConfig in serviceConfigElementCollection)
                 {
-                    var sd = new ServiceDescriptor(scd.Name, scd.Type, scd.Contract);
+                    var descriptor = new ServiceDescriptor(serviceConfig.Name, serviceConfig.Type, serviceConfig.Contract);
 
-                    _serviceDescriptors.Add(sd);
+                    _serviceDescriptors.Add(descriptor);
                 }
             }
         }

@@ -10,10 +10,10 @@ namespace AlveZa.SoftwareFactory.TaskScheduling
         /// </summary>
         public static AbstractTask CreateTask(string name, string type, int interval)
         {
-            var ConstructorParameterTypes = new[] {typeof (string), typeof (int)};
-            var Parameters = new object[] {name, interval};
+            var constructorParameterTypes = new[] {typeof (string), typeof (int)};
+            var parameters = new object[] {name, interval};
 
-            return (AbstractTask) Type.GetType(type).GetConstructor(ConstructorParameterTypes).Invoke(Parameters);
+            return (AbstractTask) Type.GetType(type).GetConstructor(constructorParameterTypes).Invoke(parameters);
         }
     }
 }

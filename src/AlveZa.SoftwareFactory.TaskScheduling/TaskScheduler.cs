@@ -18,19 +18,19 @@ namespace AlveZa.SoftwareFactory.TaskScheduling
             // duplicate task name still propagates.
             try
             {
-                var SchedulerConfiguration = SchedulerConfigManager.Scheduler;
-                if (SchedulerConfiguration == null)
+                var schedulerConfiguration = SchedulerConfigManager.Scheduler;
+                if (schedulerConfiguration == null)
                 {
                     Logger.Warning(Constants.Logging.ScheduledTaskConfigurationExceptionMessage);
                     return;
                 }
 
-                foreach (ScheduledTaskConfigElement ScheduledTaskConfiguration in SchedulerConfiguration.ScheduledTasks)
+                foreach (ScheduledTaskConfigElement scheduledTaskConfiguration in schedulerConfiguration.ScheduledTasks)
                 {
-                    var Task = TaskFactory.CreateTask(ScheduledTaskConfiguration.Name, ScheduledTaskConfiguration.Type, ScheduledTaskConfiguration.Interval);
+                    var task = TaskFactory.CreateTask(scheduledTaskConfiguration.Name, scheduledTaskConfiguration.Type, scheduledTaskConfiguration.Interval);
 
-                    RegisterTask(Task);
-                    Logger.Info(string.Format(Constants.Logging.RegisteredScheduledTaskMessageFormat, Task.Name));
+                    RegisterTask(task);
+                    Logger.Info(string.Format(Constants.Logging.RegisteredScheduledTaskMessageFormat, task.Name));
                 }
             }
             // The manager reads the section in its type initializer, which wraps a malformed section's error.

@@ -18,7 +18,7 @@ namespace AlveZa.ObjectModel.Configuration.ExceptionHandling
         /// </summary>
         [ConfigurationProperty("providers", IsDefaultCollection = false, IsKey = false, IsRequired = true)]
         [ConfigurationCollection(typeof(ExceptionHandlingProviderConfigElementCollection), AddItemName = "add", ClearItemsName = "clear", RemoveItemName = "remove")]
-        public ExceptionHandlingProviderConfigElementCollection SessionLifetimeProviders
+        public ExceptionHandlingProviderConfigElementCollection ExceptionHandlingProviders
         {
             get { return (ExceptionHandlingProviderConfigElementCollection)this["providers"]; }
         }

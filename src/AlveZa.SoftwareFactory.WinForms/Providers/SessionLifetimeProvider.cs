@@ -30,19 +30,19 @@ namespace AlveZa.SoftwareFactory.WinForms.Providers
 		{
 			NHibernate.ISession session;
 			
-			string sessionDictionary = "nhs_SessionsKey";
+			string sessionKey = "nhs_SessionsKey";
 
 			// Check whether the call context contains the session dictionary.
-			if (CallContext.GetData(sessionDictionary) == null)
+			if (CallContext.GetData(sessionKey) == null)
 			{
 				// Created lazily so every later call in this context shares the same dictionary.
 				CallContext.SetData(
-					"nhs_SessionsKey", 
+					sessionKey, 
 					new Dictionary<Type, NHibernate.ISession>());
 			}
 
 			Dictionary<Type, NHibernate.ISession> sessions = (Dictionary<Type, NHibernate.ISession>) 
-				CallContext.GetData(sessionDictionary);
+				CallContext.GetData(sessionKey);
 
 			// Check if there is already a session for this model.
 			if (sessions.ContainsKey(domainModelType))

@@ -1,5 +1,3 @@
-using System;
-
 namespace AlveZa.ObjectModel.BusinessLogic
 {
 	#region Using Directives

@@ -1,7 +1,3 @@
-using System;
-
-using AlveZa.ObjectModel.Contracts;
-
 namespace AlveZa.ObjectModel.BusinessLogic.Exceptions
 {
 	#region Using Directives

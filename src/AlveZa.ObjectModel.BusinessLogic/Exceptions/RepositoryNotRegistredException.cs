@@ -1,5 +1,3 @@
-using System;
-
 namespace AlveZa.ObjectModel.BusinessLogic.Exceptions
 {
 	#region Using Directives

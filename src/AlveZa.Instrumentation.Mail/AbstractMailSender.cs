@@ -37,8 +37,7 @@ namespace AlveZa.Instrumentation.Mail
     /// </summary>
     protected virtual void SendMessage(string subject, string message, string to, bool isHtml)
     {
-        IList<string> toList;
-        toList = new List<string>();
+        IList<string> toList = new List<string>();
         toList.Add(to);
 
         this.SendMessage(subject, message, toList, null, isHtml);

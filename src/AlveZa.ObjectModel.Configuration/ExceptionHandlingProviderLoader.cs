@@ -16,10 +16,7 @@ namespace AlveZa.ObjectModel.Configuration
             Type exceptionHandlerType = Type.GetType(exceptionHandlerTypeStr);
 
             // Passing true allows a non-public parameterless constructor.
-            IExceptionHandlerProvider exceptionHandlerProvider = 
-                (IExceptionHandlerProvider)Activator.CreateInstance(exceptionHandlerType, true);
-
-            return exceptionHandlerProvider;
+            return (IExceptionHandlerProvider)Activator.CreateInstance(exceptionHandlerType, true);
         }
 
         private static string GetExceptionHandlerType()

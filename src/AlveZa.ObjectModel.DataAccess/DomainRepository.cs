@@ -110,12 +110,10 @@ namespace AlveZa.ObjectModel.DataAccess
         /// <returns> A result list that represents the result of the search query. <see cref="IFullTextQuery"/></returns>
         public IFullTextQuery CreateSearchQuery(string query)
         {
-            IFullTextQuery result;
             // The full-text session is not disposed: disposing it would close the shared session
             // that the returned query runs on.
             IFullTextSession fullTextSession = NHibernate.Search.Search.CreateFullTextSession(Session);
-            result = fullTextSession.CreateFullTextQuery<TDataObject>(query);
-            return result;
+            return fullTextSession.CreateFullTextQuery<TDataObject>(query);
         }
 
         /// <summary>

@@ -47,8 +47,7 @@ namespace AlveZa.ObjectModel.Integration
                 return;
             }
 
-            var serviceDescriptors = config.Services;
-            InitializeServiceDescriptors(serviceDescriptors);
+            InitializeServiceDescriptors(config.Services);
         }
         #endregion
 

@@ -65,7 +65,7 @@ namespace AlveZa.SoftwareFactory.WebForms
 			// rethrown.
 			if (ExceptionHandler != null)
 			{
-				var exceptionData = new ExceptionData(lastError, string.Format("Warning! Exception occured at Application level"));
+				var exceptionData = new ExceptionData(lastError, "Warning! Exception occured at Application level");
 				ExceptionHandler.Handle(exceptionData);
 			}
 		}
